@@ -56,7 +56,7 @@ public class Program
         }
         Objects = new Dictionary<string, object>();
         scripts = new List<MonoBehaviour>();
-        GameObject audioM = new GameObject("AudioM");
+        GameObject audioM = new GameObject();
         Objects["AudioM"] = audioM;
         audioM.AddComponent(typeof(AudioSource));
         Music music = (Music)audioM.AddComponent(typeof(Music));
@@ -76,7 +76,7 @@ public class Program
     /// </summary>
     private void Add(Type type)
     {
-        MonoBehaviour script = (MonoBehaviour)new GameObject(type.Name).AddComponent(type);
+        MonoBehaviour script = (MonoBehaviour)new GameObject().AddComponent(type);
         foreach (FieldInfo field in type.GetFields(AnyMember).Where(f => f.IsDefined(typeof(SerializeField))))
         {
             string name = field.Name == "PauseMenu" ? "Menu1" : field.Name;
@@ -93,7 +93,7 @@ public class Program
     {
         if (type == typeof(GameObject))
         {
-            GameObject gameObject = new GameObject(name);
+            GameObject gameObject = new GameObject();
             gameObject.SetActive(!startHidden.Contains(name));
             return gameObject;
         }
@@ -117,16 +117,24 @@ public class Program
     {
         string[] words = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
         string command = words.Length > 0 ? words[0] : "";
-        Input.Key = command == "space" ? KeyCode.Space : command == "esc" ? KeyCode.Escape : null;
-        Input.MouseButton = command == "click";
-        if (Input.Key == null && !Input.MouseButton && command != "")
+        MonoBehaviour target = null;
+        float volume = 0;
+        if (command != "" && command != "space" && command != "esc" && command != "click")
         {
-            MonoBehaviour target = scripts.FirstOrDefault(s => s.GetType().GetMethod(command, BindingFlags.Public | BindingFlags.Instance | BindingFlags.DeclaredOnly) != null);
-            float volume = 0;
+            target = scripts.FirstOrDefault(s => s.GetType().GetMethod(command, BindingFlags.Public | BindingFlags.Instance | BindingFlags.DeclaredOnly) != null);
             if (target == null || (words.Length > 1 && (command != "Volume" || !float.TryParse(words[1], NumberStyles.Float, CultureInfo.InvariantCulture, out volume))))
             {
                 return "unknown command: " + line;
             }
+        }
+        foreach (VideoPlayer videoPlayer in Objects.Values.OfType<VideoPlayer>())
+        {
+            videoPlayer.StepFrame();
+        }
+        Input.Key = command == "space" ? KeyCode.Space : command == "esc" ? KeyCode.Escape : null;
+        Input.MouseButton = command == "click";
+        if (target != null)
+        {
             if (command == "Fullscreen")
             {
                 Toggle toggle = (Toggle)Objects["fullscreen1"];
@@ -144,10 +152,6 @@ public class Program
         }
         Input.Key = null;
         Input.MouseButton = false;
-        foreach (VideoPlayer videoPlayer in Objects.Values.OfType<VideoPlayer>())
-        {
-            videoPlayer.StepFrame();
-        }
         if (Application.QuitRequested)
         {
             Running = false;

@@ -18,13 +18,7 @@ namespace UnityEngine
 
     public class GameObject
     {
-        public string name;
         private readonly List<Component> components = new List<Component>();
-
-        public GameObject(string name)
-        {
-            this.name = name;
-        }
 
         public bool activeSelf { get; private set; } = true;
 

@@ -42,7 +42,8 @@ namespace UnityEngine.Video
         }
 
         /// <summary>
-        /// Called by the engine's part once a frame: one frame on while playing, stopping at the last.
+        /// Called by the engine's part at the start of each frame: one frame on while playing,
+        /// stopping at the last.
         /// </summary>
         public void StepFrame()
         {
