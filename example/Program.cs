@@ -122,7 +122,9 @@ public class Program
         if (command != "" && command != "space" && command != "esc" && command != "click")
         {
             target = scripts.FirstOrDefault(s => s.GetType().GetMethod(command, BindingFlags.Public | BindingFlags.Instance | BindingFlags.DeclaredOnly) != null);
-            if (target == null || (words.Length > 1 && (command != "Volume" || !float.TryParse(words[1], NumberStyles.Float, CultureInfo.InvariantCulture, out volume))))
+            // Only Volume takes a word after it, and that word must be a number.
+            bool badArgument = words.Length > 1 && (command != "Volume" || !float.TryParse(words[1], NumberStyles.Float, CultureInfo.InvariantCulture, out volume));
+            if (target == null || badArgument)
             {
                 return "unknown command: " + line;
             }
