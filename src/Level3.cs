@@ -21,15 +21,15 @@ public class Level3 : MonoBehaviour
             DialogueW.SetActive(false);
         }
 
-        // The video window is shown only once the player reports frame 1.
-        if ((ulong)videoPlayer.frame == 1)
+        // The video window is shown once the player reports frame 1 or a later one.
+        if (videoPlayer.frame >= 1)
         {
             VideoW.SetActive(true);
         }
 
-        // Reaching the last frame index, frameCount - 1, ends the scene. This is checked every
-        // frame.
-        if (videoPlayer.frame == (long)videoPlayer.frameCount - 1)
+        // Reaching or passing the last frame index, frameCount - 1, of a prepared video ends the
+        // scene. This is checked every frame.
+        if (videoPlayer.frameCount > 0 && videoPlayer.frame >= (long)videoPlayer.frameCount - 1)
         {
             SceneManager.LoadScene("SecondCutscene");
         }

@@ -1,5 +1,5 @@
 // A plain stand-in for Unity's video player: no picture or sound, only the frame it is at, its
-// clip's frame count and each audio track's volume.
+// clip's frame count once Play has prepared it, and each audio track's volume.
 using System.Collections.Generic;
 
 namespace UnityEngine.Video
@@ -19,16 +19,18 @@ namespace UnityEngine.Video
         public VideoClip clip;
         public long frame = -1;
         public bool isPlaying;
+        private bool isPrepared;
         private readonly Dictionary<ushort, float> volumes = new Dictionary<ushort, float>();
 
         public ulong frameCount
         {
-            get { return clip == null ? 0 : clip.frameCount; }
+            get { return clip == null || !isPrepared ? 0 : clip.frameCount; }
         }
 
         public void Play()
         {
             isPlaying = clip != null;
+            isPrepared = isPlaying;
         }
 
         public void SetDirectAudioVolume(ushort trackIndex, float volume)

@@ -87,6 +87,7 @@ public class GameTests
         Assert.Equal(1f, ((VideoPlayer)game.Objects["videoPlayer"]).GetDirectAudioVolume(0));
 
         game = At("Level3", "Volume 0.4", "space", "next");
+        Assert.Equal("Level3", game.Scene);
         VideoPlayer video = (VideoPlayer)game.Objects["videoPlayer"];
         Assert.False(Music(game).isPlaying);
         Assert.Equal(0.4f, video.GetDirectAudioVolume(0));
